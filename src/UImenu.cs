@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UImenu : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// GameObject.Find sees only active objects, so GameControl must be active here.
+		gameObject.GetComponent<Button>().onClick.AddListener(GameObject.Find("GameControl").GetComponent<GameController>().Menu);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
