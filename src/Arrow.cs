@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Arrow : MonoBehaviour {
+
+	public static bool checkava;
+}

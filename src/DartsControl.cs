@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DartsControl : MonoBehaviour {
+
+	public static BoxCollider2D boxdarts;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HoachaoControl : MonoBehaviour {
+
+	public static BoxCollider2D hoachaobox;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SpecialControl : MonoBehaviour {
+
+	public static CircleCollider2D sphSpecial;
+}
