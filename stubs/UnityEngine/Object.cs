@@ -78,6 +78,8 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component => (T)Host.Add(this, typeof(T));
 
+        public Component AddComponent(Type componentType) => Host.Add(this, componentType);
+
         public void SendMessage(string methodName)
         {
             foreach (var c in components.ToArray())
