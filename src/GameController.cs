@@ -220,7 +220,7 @@ public class GameController : MonoBehaviour
         //------------ Check Pause
         if (isCheckPause == true)
         {
-            if (!PlayerController.isGameover)
+            if (!PlayerController.isGameover || Data.status == 4)
             {
                 if (Input.GetKeyDown(KeyCode.Escape))
                 {
