@@ -44,7 +44,7 @@ public static class GameScene
 		inspector["pause"] = Panel ("PausePanel", null, results, ("Resume", typeof (UIresume)), ("Menu", typeof (UImenu)), ("Retry", typeof (UIretry)));
 		var result = Panel ("ResultPanel", null, results, ("Menu", typeof (UImenu)), ("Retry", typeof (UIretry)), ("SaveMe", typeof (UIsaveMe)));
 		Image ("SaveIm", result).gameObject.AddComponent<SaveIm> ();
-		inspector["UIResult"] = Host.Prefab (result);
+		inspector["UIResult"] = result;
 
 		var arrow = Obj ("Arrow", null, "arrow");
 		arrow.AddComponent<BoxCollider2D> ().isTrigger = true;

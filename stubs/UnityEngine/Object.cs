@@ -160,6 +160,8 @@ namespace UnityEngine
                 parentTransform = value;
                 value?.children.Add(this);
                 position = world;
+                // A child of a prefab is part of the prefab, not of the scene.
+                if (value != null && !Host.objects.Contains(value.gameObject)) Host.Prefab(gameObject);
             }
         }
 
