@@ -16,6 +16,8 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine ()) != null)
 			Run (line, Console.Out);
+		// Unity writes the prefs to disk when the application quits.
+		PlayerPrefs.Save ();
 	}
 
 	/// <summary>The scene loads and its first frame runs, as before the player can touch anything.</summary>
@@ -36,8 +38,9 @@ public static class Program
 		switch (words[0]) {
 		case "click":
 			var button = FindButton (name);
-			if (button != null) button.onClick.Invoke ();
-			else output.WriteLine ("no active, enabled button " + name);
+			// Unity's UI logs a listener's exception, as the host does a script callback's, and the game goes on.
+			if (button == null) output.WriteLine ("no active, enabled button " + name);
+			else try { button.onClick.Invoke (); } catch (Exception e) { Host.Log (button, "onClick", e); }
 			break;
 		case "tap":
 			var target = GameObject.Find (name);
@@ -58,7 +61,8 @@ public static class Program
 			var phase = words.Length > 3 ? words[3] : "enter";
 			if (a == null || b == null) output.WriteLine ("no active object " + (a == null ? name : words.Length > 2 ? words[2] : "(second name)"));
 			else if (phase != "enter" && phase != "stay" && phase != "exit") output.WriteLine ("unknown phase " + phase);
-			else if (!Host.Touch (a, b, char.ToUpper (phase[0]) + phase.Substring (1))) output.WriteLine ("no contact: a collider is off or missing");
+			else if (!Host.Touch (a, b, char.ToUpper (phase[0]) + phase.Substring (1)))
+				output.WriteLine ("no contact: " + (Time.timeScale == 0f ? "time is frozen" : "a collider is off or missing"));
 			break;
 		case "show":
 			Show (output);
