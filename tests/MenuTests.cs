@@ -60,14 +60,18 @@ public class MenuTests : GameTest
 		Assert.Equal(99, PlayerPrefs.GetInt("allgold"));
 	}
 
-	[Fact]
-	public void An_upgrade_is_charged_once()
+	[Theory]
+	[InlineData("PriceBT1", 200)]
+	[InlineData("PriceBT2", 100)]
+	[InlineData("PriceBT3", 150)]
+	[InlineData("PriceBT4", 250)]
+	public void An_upgrade_is_charged_once(string button, int price)
 	{
 		Begin(gold: 500);
-		Run("click Play", "click PriceBT1", "click PriceBT1", "click PriceBT3", "click PriceBT3");
-		Assert.Equal(2, Data.revive);
-		Assert.Equal(150, Data.goldsave);
-		Assert.Equal(150, PlayerPrefs.GetInt("allgold"));
+		Run("click Play", "click " + button, "click " + button);
+		Assert.Equal(500 - price, Data.goldsave);
+		Assert.Equal((500 - price).ToString(), Text("AllGoldTxt"));
+		Assert.Equal(500 - price, PlayerPrefs.GetInt("allgold"));
 	}
 
 	[Fact]

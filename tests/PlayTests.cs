@@ -23,22 +23,36 @@ public class PlayTests : GameTest
 		Assert.Equal(score, Data.score);
 	}
 
-	[Fact]
-	public void Enemies_spawn_run_stop_while_paused_and_are_removed_past_the_bounds()
+	/// <summary>
+	/// Each type spawns on its timer, runs at its speed, and stops while paused and once the game is
+	/// over, with every scrolling layer; the attacker's slashes end the game.
+	/// </summary>
+	[Theory]
+	[InlineData("Enemy1", 10f, 10f, "Enemy2")]
+	[InlineData("Enemy2", 8f, 5.5f, "Enemy2")]
+	[InlineData("Enemy3", 5f, 5.5f, "Enemy3")]
+	[InlineData("Enemy4", 16f, 5.5f, "Enemy4")]
+	[InlineData("Enemy5", 13f, 5.5f, "Enemy2")]
+	public void Enemies_spawn_run_and_stop_while_paused_or_over(string type, float spawnAt, float speed, string attacker)
 	{
 		Begin();
 		Play();
-		var enemy = WaitFor("Enemy3(Clone)");
-		Assert.InRange(Time.time, 5f, 5.2f);
-		float x = enemy.transform.position.x;
+		var enemy = WaitFor(type + "(Clone)").transform;
+		Assert.InRange(Time.time, spawnAt, spawnAt + 0.2f);
+		float x = enemy.position.x;
 		Run("wait 0.5");
-		Assert.InRange(enemy.transform.position.x, x - 3f, x - 2.5f);
+		Assert.InRange(enemy.position.x, x - speed / 2 - 0.25f, x - speed / 2 + 0.25f);
 		Run("click btPause");
-		x = enemy.transform.position.x;
+		x = enemy.position.x;
 		Run("wait 1");
-		Assert.Equal(x, enemy.transform.position.x);
-		Run("click Resume", "wait 8");
-		Assert.False(enemy.activeInHierarchy);
+		Assert.Equal(x, enemy.position.x);
+		Run("click Resume", "wait 0.1");
+		Hurt(attacker + "(Clone)");
+		Assert.True(PlayerController.isGameover);
+		x = enemy.position.x;
+		Run("wait 1");
+		Assert.Equal(x, enemy.position.x);
+		Assert.All(new Behaviour[] { Bground1.back1, Bground2.back2, Pane1.pane1, Pane2.pane2, Road1.road1, Road2.road2 }, layer => Assert.False(layer.enabled));
 	}
 
 	[Fact]
@@ -46,56 +60,69 @@ public class PlayTests : GameTest
 	{
 		Begin();
 		Play();
-		Data.score = 300;
+		Run("wait 62");
+		Assert.True(Data.score >= 250);
 		var first = WaitFor("Enemy3(Clone)");
 		Run("wait 8.2");
 		Assert.False(first.activeInHierarchy);
 		Assert.NotNull(Find("Enemy3(Clone)"));
 	}
 
-	[Fact]
-	public void Sword_and_dart_kills_give_gold_by_type_a_kill_and_drains_the_hoa_chao_meter()
+	/// <summary>
+	/// A sword kill, then a dart kill of the next one of the type. Enemy1 and Enemy5 have no "hit"
+	/// case, so an Enemy2 in the hit zone makes the player slash at them.
+	/// </summary>
+	[Theory]
+	[InlineData("Enemy1", 1, "Dead", "Enemy2")]
+	[InlineData("Enemy2", 2, "Dead2", "Enemy2")]
+	[InlineData("Enemy3", 2, "Dead3", "Enemy3")]
+	[InlineData("Enemy4", 2, "Dead4", "Enemy4")]
+	[InlineData("Enemy5", 3, "Dead5", "Enemy2")]
+	public void Sword_and_dart_kills_give_gold_by_type_a_kill_and_drain_the_hoa_chao_meter(string type, int gold, string dead, string slashed)
 	{
 		Begin(gold: 10);
 		Play();
-		var enemy = WaitFor("Enemy3(Clone)");
-		Kill("Enemy3(Clone)");
-		Assert.Equal(2, Data.gold);
-		Assert.Equal(12, Data.goldsave);
+		var enemy = WaitFor(type + "(Clone)");
+		Run($"touch {slashed}(Clone) HitZone", $"touch {type}(Clone) Sword");
+		Assert.Equal(gold, Data.gold);
+		Assert.Equal(10 + gold, Data.goldsave);
 		Assert.Equal(1, Data.kill);
-		Assert.Equal("Dead3", enemy.GetComponent<Animator>().state);
+		Assert.Equal("x" + gold, Text("txtGod"));
+		Assert.Equal(dead, enemy.GetComponent<Animator>().state);
 		Assert.Contains("HITTEDENEMY", Playing());
 		Assert.Equal(1f - 1f / 60f, HoaChaoIm.cooldown1.fillAmount, 4);
-		Run("wait 0.5");
+		Run("wait 0.4");
+		Assert.True(enemy.activeInHierarchy);
+		Run("wait 0.1");
 		Assert.False(enemy.activeInHierarchy);
 
-		WaitFor("Enemy1(Clone)");
+		enemy = WaitFor(type + "(Clone)");
 		Throw();
-		Run("touch Enemy1(Clone) Darts(Clone)");
-		Assert.Equal(3, Data.gold);
-		WaitFor("Enemy5(Clone)");
-		Throw();
-		Run("touch Enemy5(Clone) Darts(Clone)");
-		Assert.Equal(6, Data.gold);
-		Assert.Equal(3, Data.kill);
+		Run($"touch {type}(Clone) Darts(Clone)");
+		Assert.Equal(2 * gold, Data.gold);
+		Assert.Equal(2, Data.kill);
+		Assert.Equal(dead, enemy.GetComponent<Animator>().state);
+		Assert.Contains("HITTEDENEMY", Playing());
+		Assert.Equal(1f - 3f / 60f, HoaChaoIm.cooldown1.fillAmount, 4);
 	}
 
-	[Fact]
-	public void Slashes_and_contact_drain_a_tenth_of_health_and_show_the_hurt_face()
+	/// <summary>Enemy1 hurts on contact and is gone; Enemy2-4 hurt with their slash and stay.</summary>
+	[Theory]
+	[InlineData("Enemy1(Clone)", "Player")]
+	[InlineData("Enemy2(Clone)", "SlashZone")]
+	[InlineData("Enemy3(Clone)", "SlashZone")]
+	[InlineData("Enemy4(Clone)", "SlashZone")]
+	public void Slashes_and_contact_drain_a_tenth_of_health_and_show_the_hurt_face(string enemy, string target)
 	{
 		Begin();
 		Play();
-		WaitFor("Enemy3(Clone)");
-		Run("touch Enemy3(Clone) SlashZone");
+		var attacker = WaitFor(enemy);
+		Run($"touch {enemy} {target}");
 		Assert.Equal(0.9f, HealthIm.cooldown.fillAmount, 4);
 		Assert.Equal("avachar1kill", Image("AvatarImage").sprite.name);
 		Run("wait 0.4");
 		Assert.Equal("avachar1", Image("AvatarImage").sprite.name);
-
-		var enemy1 = WaitFor("Enemy1(Clone)");
-		Run("touch Enemy1(Clone) Player");
-		Assert.Equal(0.8f, HealthIm.cooldown.fillAmount, 4);
-		Assert.False(enemy1.activeInHierarchy);
+		Assert.Equal(target == "SlashZone", attacker.activeInHierarchy);
 	}
 
 	[Fact]
@@ -137,7 +164,8 @@ public class PlayTests : GameTest
 	{
 		Begin(gold: 5);
 		Play();
-		Run("wait 2");
+		WaitFor("Enemy2(Clone)");
+		Kill("Enemy2(Clone)");
 		Hurt();
 		Assert.True(PlayerController.isGameover);
 		Assert.NotNull(Find("ResultPanel(Clone)"));
@@ -148,10 +176,9 @@ public class PlayTests : GameTest
 		Assert.InRange(best, Data.score - 1, Data.score);
 		Assert.Equal(best.ToString(), Text("Scorenumber"));
 		Assert.Equal(best.ToString(), Text("BestScoreNb"));
-		Assert.Equal("0", Text("KillNb"));
-		Assert.Equal(5, PlayerPrefs.GetInt("allgold"));
-		Assert.Equal(0f, Enemy3.speed);
-		Assert.False(Bground1.back1.enabled);
+		Assert.Equal("1", Text("KillNb"));
+		Assert.Equal("2", Text("GoldNb"));
+		Assert.Equal(7, PlayerPrefs.GetInt("allgold"));
 
 		Run("key Escape");
 		Assert.NotNull(Find("MenuYes"));

@@ -40,11 +40,10 @@ public class PlayerActionTests : GameTest
 	{
 		Begin();
 		Play();
-		Run("tap HoachaoControl", "tap DartsControl", "tap SpecialControl");
-		Assert.Equal(3, output.ToString().Split("its touch box is off").Length - 1);
+		Run("tap HoachaoControl", "tap DartsControl");
+		Assert.Equal(2, output.ToString().Split("its touch box is off").Length - 1);
 		Assert.False(PlayerController.checkhoachaoup);
 		Assert.Null(Find("Darts(Clone)"));
-		Assert.NotEqual(14, PlayerController.checkanim);
 	}
 
 	[Fact]

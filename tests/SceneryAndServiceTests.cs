@@ -53,7 +53,7 @@ public class SceneryAndServiceTests : GameTest
 		Begin();
 		Run("click Facebook");
 		Assert.Equal("Hello, Local", Text("FBUserName"));
-		Assert.Equal(128, Image("FBAvatar").sprite.texture.width);
+		Assert.Equal("me/picture", Image("FBAvatar").sprite.name);
 		Assert.Contains("Facebook feed: Your best score: 7", output.ToString());
 
 		Run("click FBSetScore", "click FBQueryScores");
@@ -82,15 +82,25 @@ public class SceneryAndServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Switch_changes_the_character_and_the_cube_fits_the_screen_ratio()
+	public void Switch_changes_the_character()
 	{
-		Screen.width = 1000;
-		Screen.height = 1000;
 		Begin();
 		Assert.NotNull(Find("Character1(Clone)"));
 		Run("click Switch");
 		Assert.Null(Find("Character1(Clone)"));
 		Assert.NotNull(Find("Character2(Clone)"));
-		Assert.Equal(1f - (1f - 0.5620609f) * 1.08f, Find("Cube").transform.localScale.x, 4);
+	}
+
+	/// <summary>The cube narrows by the ratio's offset from 0.562, times 1.08 past 0.4, 0.95 past 0.1, else 1.</summary>
+	[Theory]
+	[InlineData(1000, 1000, 1.08f)]
+	[InlineData(1280, 960, 0.95f)]
+	[InlineData(1280, 800, 1f)]
+	public void The_cube_fits_the_screen_ratio(int width, int height, float factor)
+	{
+		Screen.width = width;
+		Screen.height = height;
+		Begin();
+		Assert.Equal(1f - ((float)height / width - 0.5620609f) * factor, Find("Cube").transform.localScale.x, 4);
 	}
 }
