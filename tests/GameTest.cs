@@ -76,8 +76,8 @@ public abstract class GameTest : IDisposable
 		return Find(name);
 	}
 
-	/// <summary>The sword: the enemy enters the "hit" zone, then meets the live sword box.</summary>
-	protected void Kill(string enemy) => Run($"touch {enemy} HitZone", $"touch {enemy} Sword");
+	/// <summary>The sword: the enemy (or the slashed one, for a type with no "hit" case) enters the "hit" zone, then the enemy meets the live sword box.</summary>
+	protected void Kill(string enemy, string slashed = null) => Run($"touch {slashed ?? enemy} HitZone", $"touch {enemy} Sword");
 
 	/// <summary>Waits for the darts meter to empty, then taps the darts box.</summary>
 	protected void Throw()

@@ -83,7 +83,7 @@ public class PlayTests : GameTest
 		Begin(gold: 10);
 		Play();
 		var enemy = WaitFor(type + "(Clone)");
-		Run($"touch {slashed}(Clone) HitZone", $"touch {type}(Clone) Sword");
+		Kill(type + "(Clone)", slashed + "(Clone)");
 		Assert.Equal(gold, Data.gold);
 		Assert.Equal(10 + gold, Data.goldsave);
 		Assert.Equal(1, Data.kill);
