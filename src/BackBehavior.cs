@@ -24,15 +24,15 @@ public class BackBehavior : MonoBehaviour
             {
                 isPause = true;
                 isResume = true;
+                // Counts presses in play: the first opens the pause dialog, the second swaps it for
+                // the resume dialog and resets the count to 0.
+                totalClick = ++totalClick;
             }
             else
             {
                 isPause = false;
                 isResume = false;
             }
-            // Counts presses: the first opens the pause dialog, the second swaps it for the resume
-            // dialog and resets the count to 0.
-            totalClick = ++totalClick;
         }
         if (isPause == true && totalClick == 1)
         {

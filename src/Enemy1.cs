@@ -13,13 +13,13 @@ public class Enemy1 : MonoBehaviour
     public GameObject Ef_bloodchar;
     public GameObject Ef_die;
     public GameObject Ef_save;
-    public static Animator anim;
+    public Animator anim;
     public static GameObject player;
 
     public GameObject UIResult;
     public static bool checkresult;
     public static bool checksave;
-    public static BoxCollider2D boxEnemy1;
+    public BoxCollider2D boxEnemy1;
     public Sprite avachar1;
     public Sprite avachar1kill;
     public Sprite avachar2;

@@ -3,13 +3,13 @@ using System.Collections;
 using UnityEngine.UI;
 
 /// <summary>
-/// Enemy that runs along the ground and hurts the player on contact. Most of its state is static,
-/// so every Enemy2 shares it.
+/// Enemy that runs along the ground and hurts the player on contact. Its speed, the player and the
+/// avatar image are static, so every Enemy2 shares them.
 /// </summary>
 public class Enemy2 : MonoBehaviour {
-	public static BoxCollider2D boxenemy2;
-	public static Rigidbody2D rigenemy2;
-	public static Animator anim2;
+	public BoxCollider2D boxenemy2;
+	public Rigidbody2D rigenemy2;
+	public Animator anim2;
 	public GameObject Ef_bloodchar;
 	public GameObject Ef_blood;
 	public GameObject Ef_die;

@@ -6,9 +6,9 @@ using UnityEngine.UI;
 /// Same behaviour as Enemy2, with its own shared static state and the "3" animation names.
 /// </summary>
 public class Enemy3 : MonoBehaviour {
-	public static BoxCollider2D boxenemy3;
-	public static Rigidbody2D rigenemy3;
-	public static Animator anim3;
+	public BoxCollider2D boxenemy3;
+	public Rigidbody2D rigenemy3;
+	public Animator anim3;
 	public GameObject Ef_bloodchar;
 	public GameObject Ef_blood;
 	public GameObject Ef_die;

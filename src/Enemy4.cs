@@ -3,8 +3,8 @@ using System.Collections;
 using UnityEngine.UI;
 /// <summary>
 /// Enemy that runs at the player and hurts them on an "enemyslash" contact. Sword, star and skill
-/// tags kill it for 2 gold. The static fields are shared by every Enemy4, and each Start overwrites
-/// them, so they point at the most recently started one.
+/// tags kill it for 2 gold. Its speed, the player and the avatar image are static, so every Enemy4
+/// shares them.
 /// </summary>
 public class Enemy4 : MonoBehaviour {
 
@@ -12,9 +12,9 @@ public class Enemy4 : MonoBehaviour {
 	/// Static, so the freeze check in any Enemy4's Update sets the speed of all of them.
 	/// </summary>
 	public static float speed = 5.5f;
-	public static BoxCollider2D boxenemy4;
-	public static Rigidbody2D rigenemy4;
-	public static Animator anim4;
+	public BoxCollider2D boxenemy4;
+	public Rigidbody2D rigenemy4;
+	public Animator anim4;
 	public GameObject Ef_bloodchar;
 	public GameObject Ef_blood;
 	public GameObject Ef_die;

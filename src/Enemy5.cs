@@ -11,9 +11,9 @@ public class Enemy5 : MonoBehaviour {
 	/// Static, so one freeze check in Update stops every Enemy5.
 	/// </summary>
 	public static float speed = 5.5f;
-	public static BoxCollider2D boxenemy5;
-	public static Rigidbody2D rigenemy5;
-	public static Animator anim5;
+	public BoxCollider2D boxenemy5;
+	public Rigidbody2D rigenemy5;
+	public Animator anim5;
 	public GameObject Ef_bloodchar;
 	public GameObject Ef_blood;
 	public GameObject Ef_die;

@@ -61,7 +61,7 @@ public class FBholder : MonoBehaviour {
 			// A successful login opens a feed dialog with the high score right away.
 			FB.Feed(
 				toId: string.Empty,
-				link: "https://play.google.com/store/apps/details?id=com.dravenex.ninjashadow" + FB.AppId + "/?challenge_brag=" + (FB.IsLoggedIn ? FB.UserId : "guest"),
+				link: "https://play.google.com/store/apps/details?id=com.dravenex.ninjashadow&challenge_brag=" + (FB.IsLoggedIn ? FB.UserId : "guest"),
 				linkName: "https://play.google.com/store/apps/details?id=com.dravenex.ninjashadow",
 				linkCaption: link,
 				linkDescription: string.Empty,
@@ -81,8 +81,7 @@ public class FBholder : MonoBehaviour {
 	void DealWithFBMenus(bool isLoggedIn){
 		if(isLoggedIn){
 
-			// Both branches hide this object.
-			UIFBIsLoggedIn.SetActive(false);
+			UIFBIsLoggedIn.SetActive(true);
 			
 			//URL format: /{profile_id}/picture?type={square | small | normal | large}
 			FB.API(Util.GetPictureURL("me",128,128), HttpMethod.GET, DealWithProfilePicture);
@@ -97,8 +96,6 @@ public class FBholder : MonoBehaviour {
 	void DealWithProfilePicture(FBResult result){
 		if(result.Error != null){
 			Debug.Log("problem with getting profile picture");
-			// On error the same request is sent again, repeating until one succeeds.
-			FB.API(Util.GetPictureURL("me",128,128), HttpMethod.GET, DealWithProfilePicture);
 			return;
 		}
 		Image UserAvatar = UIFBAvatar.GetComponent<Image>();
@@ -108,7 +105,6 @@ public class FBholder : MonoBehaviour {
 	void DealWithUserName(FBResult result){
 		if(result.Error != null){
 			Debug.Log("problem with getting profile picture");
-			FB.API("/me?fields=id,first_name", HttpMethod.GET, DealWithUserName);
 			return;
 		}
 		//result.Text = id+first name

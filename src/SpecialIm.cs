@@ -30,7 +30,7 @@ public class SpecialIm : MonoBehaviour {
 		if (cowndown.fillAmount == 0) {
 
 			// Starts again each frame the fill stays empty, each run setting the flag after 0.5
-			// seconds.
+			// seconds if the fill is still empty.
 			StartCoroutine (Dlayspecial ());
 		} else {
 			checkspecial=false;
@@ -40,7 +40,9 @@ public class SpecialIm : MonoBehaviour {
 	IEnumerator Dlayspecial()
 	{
 		yield return new WaitForSeconds(0.5f);
-		SpecialControl.sphSpecial.enabled=true;
-		checkspecial=true;
+		if (cowndown.fillAmount == 0) {
+			SpecialControl.sphSpecial.enabled=true;
+			checkspecial=true;
+		}
 	}
 }

@@ -30,14 +30,17 @@ public class UnityVideoAds : MonoBehaviour
 	public void ShowAd ()
 	{
 		Debug.Log ("Clicked");
-		UnityAdsHelper.onFinished = OnFinished;
-		UnityAdsHelper.ShowAd (zoneId);
+		if (!IsReady ())
+			return;
 		
 		var options = new ShowOptions();
 		options.resultCallback = result => {
-			AddGold();
+			if (result == ShowResult.Finished) {
+				AddGold();
+				OnFinished();
+			}
 		};
-		Advertisement.Show(null, options);
+		Advertisement.Show(zoneId, options);
 	}
 
 	void AddGold(){

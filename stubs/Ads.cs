@@ -3,7 +3,6 @@
 // "shows" at once by printing a line, and a video finishes.
 using System;
 using UnityEngine;
-using UnityEngine.Advertisements;
 
 namespace UnityEngine.Advertisements
 {
@@ -26,17 +25,11 @@ namespace UnityEngine.Advertisements
 
 public static class UnityAdsHelper
 {
-    public static Action onFinished;
     static bool initialized;
 
     public static void Initialize() => initialized = true;
 
     public static bool IsReady(string zoneId) => initialized;
-
-    public static void ShowAd(string zoneId)
-    {
-        Advertisement.Show(zoneId, new ShowOptions { resultCallback = result => onFinished?.Invoke() });
-    }
 }
 
 namespace GoogleAdsmo

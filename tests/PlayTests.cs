@@ -106,6 +106,33 @@ public class PlayTests : GameTest
 		Assert.Equal(1f - 3f / 60f, HoaChaoIm.cooldown1.fillAmount, 4);
 	}
 
+	/// <summary>
+	/// Past a score of 100 an Enemy5 spawns before the last one has left: the older one lands,
+	/// shoots and dies with its own collider, body and animator, and the newer one is untouched.
+	/// </summary>
+	[Fact]
+	public void An_enemy_lands_shoots_and_dies_alone_while_another_of_its_type_is_alive()
+	{
+		Begin();
+		Play();
+		for (int i = 0; i < 3000 && Host.Objects.Count(o => o.name == "Enemy5(Clone)") < 2; i++) Host.Frame();
+		Host.Frame();
+		var enemies = Host.Objects.Where(o => o.name == "Enemy5(Clone)").ToArray();
+		Assert.Equal(2, enemies.Length);
+		var (older, newer) = (enemies[0], enemies[1]);
+		Run("touch Enemy5(Clone) Road1", "touch Enemy5(Clone) ArrowZone");
+		Assert.True(older.GetComponent<BoxCollider2D>().isTrigger && older.GetComponent<Rigidbody2D>().isKinematic);
+		Assert.False(newer.GetComponent<BoxCollider2D>().isTrigger || newer.GetComponent<Rigidbody2D>().isKinematic);
+		Assert.Equal("Slash5", older.GetComponent<Animator>().state);
+		Throw();
+		Run("touch Enemy5(Clone) Darts(Clone)");
+		Assert.Equal("Dead5", older.GetComponent<Animator>().state);
+		Assert.False(older.GetComponent<BoxCollider2D>().enabled);
+		Assert.True(newer.GetComponent<BoxCollider2D>().enabled);
+		Assert.Null(newer.GetComponent<Animator>().state);
+		Assert.Equal(3, Data.gold);
+	}
+
 	/// <summary>Enemy1 hurts on contact and is gone; Enemy2-4 hurt with their slash and stay.</summary>
 	[Theory]
 	[InlineData("Enemy1(Clone)", "Player")]

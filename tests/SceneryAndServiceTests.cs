@@ -52,9 +52,10 @@ public class SceneryAndServiceTests : GameTest
 		PlayerPrefs.SetInt("highScorekey", 7);
 		Begin();
 		Run("click Facebook");
+		Assert.NotNull(Find("FBLoggedIn"));
 		Assert.Equal("Hello, Local", Text("FBUserName"));
 		Assert.Equal("me/picture", Image("FBAvatar").sprite.name);
-		Assert.Contains("Facebook feed: Your best score: 7", output.ToString());
+		Assert.Matches(@"Facebook feed: Your best score: 7 https://play\.google\.com/store/apps/details\?id=[a-z.]+&challenge_brag=1", output.ToString());
 
 		Run("click FBSetScore", "click FBQueryScores");
 		Assert.Equal("Local Player", Text("FriendName"));
@@ -68,17 +69,21 @@ public class SceneryAndServiceTests : GameTest
 		Assert.Contains("Facebook request: Invite your friends to join you", output.ToString());
 		Run("click FBLogout");
 		Assert.False(FB.IsLoggedIn);
+		Assert.Null(Find("FBLoggedIn"));
 	}
 
 	[Fact]
-	public void The_save_me_video_adds_twenty_to_the_saved_gold_while_its_meter_runs_down()
+	public void The_save_me_video_adds_twenty_to_the_saved_gold_once_while_its_meter_runs_down()
 	{
 		Begin(gold: 30);
 		Play();
 		Hurt();
 		Run("wait 1.6", "click SaveMe");
 		Assert.Equal(50, PlayerPrefs.GetInt("allgold"));
+		Assert.Equal(1, output.ToString().Split("Ads: video").Length - 1);
 		Assert.InRange(Image("SaveIm").fillAmount, 0.6f, 0.75f);
+		Run("click SaveMe");
+		Assert.Equal(50, PlayerPrefs.GetInt("allgold"));
 	}
 
 	[Fact]
