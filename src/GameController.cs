@@ -474,28 +474,26 @@ public class GameController : MonoBehaviour
         currentsetting = Instantiate(setting, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 0), Quaternion.identity) as GameObject;
 
 
-        // The names are crossed over: btsound is the "Musicc" button and shows Data.changemusic,
-        // btmusicc is "Soundd" and shows Data.changesound.
-        GameManagerr.btsound = GameObject.Find("Musicc").GetComponent<Button>();
-        GameManagerr.btmusicc = GameObject.Find("Soundd").GetComponent<Button>();
+        GameManagerr.btmusicc = GameObject.Find("Musicc").GetComponent<Button>();
+        GameManagerr.btsound = GameObject.Find("Soundd").GetComponent<Button>();
 
         if (Data.changemusic == true)
         {
-            GameManagerr.btsound.GetComponent<Image>().sprite = changmute;
-        }
-        else
-        {
-            GameManagerr.btsound.GetComponent<Image>().sprite = changsound;
-        }
-
-        if (Data.changesound == true)
-        {
-
             GameManagerr.btmusicc.GetComponent<Image>().sprite = changmute;
         }
         else
         {
             GameManagerr.btmusicc.GetComponent<Image>().sprite = changsound;
+        }
+
+        if (Data.changesound == true)
+        {
+
+            GameManagerr.btsound.GetComponent<Image>().sprite = changmute;
+        }
+        else
+        {
+            GameManagerr.btsound.GetComponent<Image>().sprite = changsound;
         }
     }
 
@@ -531,27 +529,27 @@ public class GameController : MonoBehaviour
         Destroy(currentsetting);
         currentsetting = Instantiate(backcredits, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 0), Quaternion.identity) as GameObject;
 
-        GameManagerr.btsound = GameObject.Find("Musicc").GetComponent<Button>();
-        GameManagerr.btmusicc = GameObject.Find("Soundd").GetComponent<Button>();
+        GameManagerr.btmusicc = GameObject.Find("Musicc").GetComponent<Button>();
+        GameManagerr.btsound = GameObject.Find("Soundd").GetComponent<Button>();
 
         if (Data.changemusic == true)
         {
-            GameManagerr.btsound.GetComponent<Image>().sprite = changmute;
+            GameManagerr.btmusicc.GetComponent<Image>().sprite = changmute;
         }
         else
         {
 
-            GameManagerr.btsound.GetComponent<Image>().sprite = changsound;
+            GameManagerr.btmusicc.GetComponent<Image>().sprite = changsound;
         }
 
         if (Data.changesound == true)
         {
 
-            GameManagerr.btmusicc.GetComponent<Image>().sprite = changmute;
+            GameManagerr.btsound.GetComponent<Image>().sprite = changmute;
         }
         else
         {
-            GameManagerr.btmusicc.GetComponent<Image>().sprite = changsound;
+            GameManagerr.btsound.GetComponent<Image>().sprite = changsound;
         }
     }
 
@@ -773,15 +771,15 @@ public class GameController : MonoBehaviour
         }
 
 
-        // Needs GameManagerr.btsound set by Setting or Ubackcredits first, so it only works from
+        // Needs GameManagerr.btmusicc set by Setting or Ubackcredits first, so it only works from
         // the settings screen.
         if (Data.changemusic == true)
         {
-            GameManagerr.btsound.GetComponent<Image>().sprite = changmute;
+            GameManagerr.btmusicc.GetComponent<Image>().sprite = changmute;
         }
         else
         {
-            GameManagerr.btsound.GetComponent<Image>().sprite = changsound;
+            GameManagerr.btmusicc.GetComponent<Image>().sprite = changsound;
         }
     }
 
@@ -803,11 +801,11 @@ public class GameController : MonoBehaviour
         if (Data.changesound == true)
         {
 
-            GameManagerr.btmusicc.GetComponent<Image>().sprite = changmute;
+            GameManagerr.btsound.GetComponent<Image>().sprite = changmute;
         }
         else
         {
-            GameManagerr.btmusicc.GetComponent<Image>().sprite = changsound;
+            GameManagerr.btsound.GetComponent<Image>().sprite = changsound;
         }
     }
 

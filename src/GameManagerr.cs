@@ -17,8 +17,8 @@ public class GameManagerr : MonoBehaviour
     public static Image avachar1Im;
 
     //----------- Check Music -----------
-    public static Button btsound;
     public static Button btmusicc;
+    public static Button btsound;
     //-----------------------------------
     void Start()
     {
