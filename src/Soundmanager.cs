@@ -71,7 +71,7 @@ public class Soundmanager : MonoBehaviour
 
     }
 
-    public void starttAll()
+    public void startAll()
     {
         for (int i = 0; i < soundList.Length; i++)
         {

@@ -20,7 +20,7 @@ public class SpecialControl : MonoBehaviour {
 			PlayerController.checkanim = 14;
 			PlayerController.checkskillspecial = true;
 			sphSpecial.enabled = false;
-			SpecialIm.cowndown.fillAmount = 1;
+			SpecialIm.cooldown.fillAmount = 1;
 			StartCoroutine (endspecial ());
 		}
 	}

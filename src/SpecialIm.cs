@@ -3,13 +3,13 @@ using System.Collections;
 using UnityEngine.UI;
 
 public class SpecialIm : MonoBehaviour {
-	public  static Image cowndown;
+	public  static Image cooldown;
 	public static bool checkspecial ;
 	public float waitTime = 2.5f; 
 
 	void Start () {
 		checkspecial = false;
-		cowndown = this.gameObject.GetComponent<Image> ();
+		cooldown = this.gameObject.GetComponent<Image> ();
 	}
 
 	void Update () {
@@ -17,30 +17,30 @@ public class SpecialIm : MonoBehaviour {
 			if (PlayerController.checkskillspecial == false) {
 				// Empties a full image in waitTime seconds; fillAmount clamps at 0, so the check
 				// below can match.
-				cowndown.fillAmount -= 1.0f / waitTime * Time.deltaTime;
+				cooldown.fillAmount -= 1.0f / waitTime * Time.deltaTime;
 			} else {
-				cowndown.fillAmount=cowndown.fillAmount;
+				cooldown.fillAmount=cooldown.fillAmount;
 			}
 
 		} else {
-			cowndown.fillAmount = 1;
-			cowndown.fillAmount=cowndown.fillAmount;
+			cooldown.fillAmount = 1;
+			cooldown.fillAmount=cooldown.fillAmount;
 			checkspecial=false;
 		}
-		if (cowndown.fillAmount == 0) {
+		if (cooldown.fillAmount == 0) {
 
 			// Starts again each frame the fill stays empty, each run setting the flag after 0.5
 			// seconds if the fill is still empty.
-			StartCoroutine (Dlayspecial ());
+			StartCoroutine (Delayspecial ());
 		} else {
 			checkspecial=false;
 		}
 
 	}
-	IEnumerator Dlayspecial()
+	IEnumerator Delayspecial()
 	{
 		yield return new WaitForSeconds(0.5f);
-		if (cowndown.fillAmount == 0) {
+		if (cooldown.fillAmount == 0) {
 			SpecialControl.sphSpecial.enabled=true;
 			checkspecial=true;
 		}
