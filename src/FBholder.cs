@@ -57,13 +57,13 @@ public class FBholder : MonoBehaviour {
 			Debug.Log("FB login worked!");
 			DealWithFBMenus(true);
 			
-			string link = "Your best score: "+Data.highscore;
+			string caption = "Your best score: "+Data.highscore;
 			// A successful login opens a feed dialog with the high score right away.
 			FB.Feed(
 				toId: string.Empty,
 				link: "https://play.google.com/store/apps/details?id=com.dravenex.ninjashadow&challenge_brag=" + (FB.IsLoggedIn ? FB.UserId : "guest"),
 				linkName: "https://play.google.com/store/apps/details?id=com.dravenex.ninjashadow",
-				linkCaption: link,
+				linkCaption: caption,
 				linkDescription: string.Empty,
 				picture: "http://i.imgur.com/3E90rxB.png",
 				mediaSource: string.Empty,
@@ -113,12 +113,12 @@ public class FBholder : MonoBehaviour {
 		UserName.text = "Hello, "+profile["first_name"];
 	}
 	public void ShareWithFriends(){
-		string link = "Best score: "+Data.highscore;
+		string caption = "Best score: "+Data.highscore;
 		FB.Feed(
 			toId: string.Empty,
 			link: "http://apps.facebook.com/" + FB.AppId + "/?challenge_brag=" + (FB.IsLoggedIn ? FB.UserId : "guest"),
 			linkName: "https://play.google.com/store/apps/details?id=com.dravenex.jumpandjump",
-			linkCaption: link,
+			linkCaption: caption,
 			linkDescription: string.Empty,
 			picture: "http://i.imgur.com/3E90rxB.png",
 			mediaSource: string.Empty,
@@ -166,7 +166,7 @@ public class FBholder : MonoBehaviour {
 			
 			/************Update name and rank*************/
 			//instantiate the entry UI
-			GameObject scorePanel = Instantiate(ScoreEntryPanel) as GameObject;
+			GameObject scorePanel = Instantiate(ScoreEntryPanel);
 			//parent it to the Scroll view
 			scorePanel.transform.parent = ScoreScrollList.transform;
 			//retrieve name/rank children UI and initial them.
