@@ -5,7 +5,7 @@ public class Screenresuluton : MonoBehaviour {
 
 	void Start () {
 		// Offset from a fixed reference ratio; positive values shrink the cube's x scale.
-		float xtype = (float)Screen.height/ (float)Screen.width - 0.5620609f;
+		float xtype = (float)Screen.height/ Screen.width - 0.5620609f;
 		if(Mathf.Abs(xtype) > 0.4f ){
 			xtype *= 1.08f;
 			}

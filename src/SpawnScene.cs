@@ -32,7 +32,7 @@ public class SpawnScene : MonoBehaviour {
 	void Spawn()
 	{
 		float yRand = Random.Range (0, 0);
-		GameObject instantiated = (GameObject)Instantiate (SpawnObject,transform.position + new Vector3(0,yRand,0), Quaternion.identity);
+		Instantiate (SpawnObject,transform.position + new Vector3(0,yRand,0), Quaternion.identity);
 		Invoke ("Spawn", Random.Range (Timemin, Timemax));
 	}
 }

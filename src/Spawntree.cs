@@ -33,7 +33,7 @@ public class Spawntree : MonoBehaviour {
 	{
 		// Each tree sits up to 0.5 units below the spawner.
 		float yRand = Random.Range (-0.5f, 0);
-		GameObject instantiated = (GameObject)Instantiate (SpawnObject,transform.position + new Vector3(0,yRand,0), Quaternion.identity);
+		Instantiate (SpawnObject,transform.position + new Vector3(0,yRand,0), Quaternion.identity);
 		Invoke ("Spawn", Random.Range (Timemin, Timemax));
 	}
 }
