@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-8: the start, the shop and upgrades, settings, credits and help, pause, menu, retry.</summary>
+/// <summary>The start, the shop and upgrades, settings, credits and help, pause, menu, retry.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9-13: the HUD, enemies, kills, getting hurt and the game over.</summary>
+/// <summary>The HUD, enemies, kills, getting hurt and the game over.</summary>
 public class PlayTests : GameTest
 {
 	[Fact]

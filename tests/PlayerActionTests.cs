@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 14-18: the hoa chao form, darts, the special skill, the sword and Enemy5's arrows.</summary>
+/// <summary>The hoa chao form, darts, the special skill, the sword and Enemy5's arrows.</summary>
 public class PlayerActionTests : GameTest
 {
 	/// <summary>The full-devil upgrade empties the hoa chao meter at play; the tap starts the chao form.</summary>

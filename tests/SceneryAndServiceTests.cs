@@ -3,7 +3,7 @@ using Facebook;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 19-23: scenery, the leaderboard, Facebook, the rewarded video, the character switch and the screen fit.</summary>
+/// <summary>Scenery, the leaderboard, Facebook, the rewarded video, the character switch and the screen fit.</summary>
 public class SceneryAndServiceTests : GameTest
 {
 	[Fact]
