@@ -12,10 +12,10 @@ public class HoaChaoIm : MonoBehaviour
     public static Image cooldown1;
     public static float waitTime = 60.0f;
     /// <summary>
-    /// The attack lasts waitimer seconds: the fill goes up 1/15 per second, so from 0 it takes 15 s
+    /// The attack lasts waitTimer seconds: the fill goes up 1/15 per second, so from 0 it takes 15 s
     /// to reach 1.
     /// </summary>
-    public static float waitimer = 15.0f;
+    public static float waitTimer = 15.0f;
 
     private float time;
 
@@ -41,7 +41,7 @@ public class HoaChaoIm : MonoBehaviour
             // With the full-devil flag set, the fill does not rise, so the attack keeps going.
             if (Data.checkfulldevil == false)
             {
-                cooldown1.fillAmount += (1 / waitimer) * Time.deltaTime;
+                cooldown1.fillAmount += (1 / waitTimer) * Time.deltaTime;
 
             }
             else
